@@ -1,7 +1,5 @@
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
 using System.Diagnostics;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
 
 
 
