@@ -53,12 +53,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
         /// <summary>Traces the entry, under its severity, to each source that lets it through.</summary>
         public void Write(LogEntry entry)
         {
+            StringBuilder text = new StringBuilder();
+            text.AppendFormat("{0:yyyy-MM-dd HH:mm:ss.fff} {1}: {2}", entry.TimeStamp, entry.Title, entry.Message);
+            foreach (KeyValuePair<string, object> property in entry.ExtendedProperties)
+                text.AppendLine().AppendFormat("  {0} = {1}", property.Key, property.Value);
             foreach (TraceSource source in SourcesFor(entry))
             {
-                StringBuilder text = new StringBuilder();
-                text.AppendFormat("{0:yyyy-MM-dd HH:mm:ss.fff} {1}: {2}", entry.TimeStamp, entry.Title, entry.Message);
-                foreach (KeyValuePair<string, object> property in entry.ExtendedProperties)
-                    text.AppendLine().AppendFormat("  {0} = {1}", property.Key, property.Value);
                 source.TraceEvent(entry.Severity, 0, text.ToString());
                 source.Flush();
             }
