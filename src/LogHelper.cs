@@ -14,6 +14,8 @@ namespace MediII.Common
         /// </summary>
         private static LogWriter writer;
 
+        private static readonly object writerLock = new object();
+
         /// <summary>
         /// 获取日志写入实体
         /// </summary>
@@ -22,9 +24,12 @@ namespace MediII.Common
         {
             get
             {
-                if (writer == null)
-                    writer = new LogWriterFactory().Create();
-                return writer;
+                lock (writerLock)
+                {
+                    if (writer == null)
+                        writer = new LogWriterFactory().Create();
+                    return writer;
+                }
             }
         }
 
@@ -137,7 +142,7 @@ namespace MediII.Common
             entry.Message = ex.ToString();//日志内容
             entry.TimeStamp = DateTime.Now;
             entry.Title = ex.Source; //日志标题（取异常的错误源来源来作为日志标题）
-            entry.Severity = TraceEventType.Error;//严重级别:异常日志级别为Error
+            entry.Severity = type;//严重级别
             int i = 0;
             while (rootEx != null)
             {

@@ -27,15 +27,17 @@ namespace MediII.Common.Tests
         }
 
         [Fact]
-        public void Sha256HashesAreBase64DigestsAndVerifyIgnoresCase()
+        public void Sha256HashesAreBase64DigestsAndVerify()
         {
             const string abc = "ungWv48Bz+pBQUDeXa4iI7ADYaOWF3qctBD/YfIAFa0=";
 
             Assert.Equal(abc, SHA256Hash.Get("abc"));
-            Assert.True(SHA256Hash.Verify("abc", abc.ToLowerInvariant()));
+            Assert.True(SHA256Hash.Verify("abc", abc));
             Assert.False(SHA256Hash.Verify("abd", abc));
             Assert.True(SHA256Hash.VerifyPwdHash("abc", SHA256Hash.GetPwdHash("abc")));
             Assert.False(SHA256Hash.VerifyPwdHash("abd", SHA256Hash.GetPwdHash("abc")));
+            Assert.NotEqual(SHA256Hash.GetPwdHash("abc"), SHA256Hash.GetPwdHash("abc"));
+            Assert.True(SHA256Hash.VerifyPwdHash("abc", abc));
             Assert.True(SHA256Hash.VerifyDecimalHash("12.50", SHA256Hash.GetDecimalHash("12.50")));
             Assert.False(SHA256Hash.VerifyDecimalHash("12.5", SHA256Hash.GetDecimalHash("12.50")));
         }
