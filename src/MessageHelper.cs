@@ -13,7 +13,7 @@ namespace MediII.Common
         public static string SetACK(string messageType,string trriggerEvent,string messageStruct,string sendingApplication,string sendingFaclity,
             string receiveApplication,string receiveFacility,string oldMessageID,string errMSG="",dynamic ack=null,Action<dynamic> action=null) 
         {
-            if (!(ack != null)) 
+            if (ack == null) 
             {
                 ack = new NHapi.Model.V24.Message.ACK();
             }
@@ -29,8 +29,8 @@ namespace MediII.Common
             ack.MSH.VersionID.VersionID.Value = MessageConstant.VersionID;
             ack.MSH.DateTimeOfMessage.TimeOfAnEvent.SetLongDateWithSecond(DateTime.Now);
             ack.MSH.ProcessingID.ProcessingID.Value = MessageConstant.ProcessingID;
-            ack.MSH.MessageControlID.Value = System.Guid.NewGuid().ToString("N");
-            if (!(errMSG.Length != 0)) 
+            ack.MSH.MessageControlID.Value = Guid.NewGuid().ToString("N");
+            if (errMSG.Length == 0) 
             {
                 ack.MSA.AcknowledgementCode.Value = "AA";
                 ack.MSA.MessageControlID.Value = oldMessageID;
@@ -41,7 +41,7 @@ namespace MediII.Common
                 ack.MSA.MessageControlID.Value = oldMessageID;
                 ack.MSA.TextMessage.Value = errMSG;
             }
-            if (!(action == null)) 
+            if (action != null) 
             {
                 action(ack);
             }
