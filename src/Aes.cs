@@ -24,7 +24,7 @@ namespace MediII.Common
 
             Byte[] Cryptograph = null; // 加密后的密文
 
-            Rijndael Aes = Rijndael.Create();
+            Rijndael rijndael = Rijndael.Create();
             try
             {
                 // 开辟一块内存流
@@ -32,7 +32,7 @@ namespace MediII.Common
                 {
                     // 把内存流对象包装成加密流对象
                     using (CryptoStream Encryptor = new CryptoStream(Memory,
-                    Aes.CreateEncryptor(bKey, bVector),
+                    rijndael.CreateEncryptor(bKey, bVector),
                     CryptoStreamMode.Write))
                     {
                         // 明文数据写入加密流
@@ -68,7 +68,7 @@ namespace MediII.Common
 
             Byte[] original = null; // 解密后的明文
 
-            Rijndael Aes = Rijndael.Create();
+            Rijndael rijndael = Rijndael.Create();
             try
             {
                 // 开辟一块内存流，存储密文
@@ -76,7 +76,7 @@ namespace MediII.Common
                 {
                     // 把内存流对象包装成加密流对象
                     using (CryptoStream Decryptor = new CryptoStream(Memory, 
-                        Aes.CreateDecryptor(bKey, bVector),
+                        rijndael.CreateDecryptor(bKey, bVector),
                     CryptoStreamMode.Read))
                     {
                         // 明文存储区

@@ -42,15 +42,15 @@ namespace MediII.Common
                 mqConfig.MediII_MQ_IIWebs = new Dictionary<string, string>();
             }
 
-            string[] airApps = ConfigurationManager.AppSettings.AllKeys;
+            string[] appKeys = ConfigurationManager.AppSettings.AllKeys;
 
-            for (int index = 0; index < airApps.Length; index++)
+            for (int index = 0; index < appKeys.Length; index++)
             {
-                string airApp = airApps[index];
+                string appKey = appKeys[index];
 
-                if (airApp.IndexOf("MediII_MQ_IIWeb") == 0)
+                if (appKey.IndexOf("MediII_MQ_IIWeb") == 0)
                 {
-                    mqConfig.MediII_MQ_IIWebs.Add(airApp, ConfigurationManager.AppSettings[airApp]);
+                    mqConfig.MediII_MQ_IIWebs.Add(appKey, ConfigurationManager.AppSettings[appKey]);
                 }
             }
         }

@@ -16,12 +16,12 @@ namespace MediII.Common
 
             Assembly asm = Assembly.GetExecutingAssembly();
             Stream strm = asm.GetManifestResourceStream("MediII.Common.hzpy1.txt");
-            System.IO.StreamReader StreamReader = new System.IO.StreamReader(strm, Encoding.GetEncoding("GB2312"));
+            StreamReader reader = new StreamReader(strm, Encoding.GetEncoding("GB2312"));
             string tmp;
 
             
 
-            while((tmp = StreamReader.ReadLine())!=null)
+            while((tmp = reader.ReadLine())!=null)
             {
                 char[] cs = tmp.ToCharArray();
                 ushort charIndex = cs[0];
@@ -41,9 +41,9 @@ namespace MediII.Common
 
 
             strm = asm.GetManifestResourceStream("MediII.Common.hzwb.txt");
-            StreamReader = new System.IO.StreamReader(strm, Encoding.GetEncoding("GB2312"));            
+            reader = new StreamReader(strm, Encoding.GetEncoding("GB2312"));            
 
-            while ((tmp = StreamReader.ReadLine()) != null)
+            while ((tmp = reader.ReadLine()) != null)
             {
                 char[] cs = tmp.ToCharArray();
                 ushort charIndex = cs[0];
@@ -73,9 +73,8 @@ namespace MediII.Common
             for (int index = 0; index < cs.Length; index++)
             {
                 char ch = cs[index];
-                int chIndex = ch;
-                if (words[chIndex]!=null)                
-                    res.Append(words[chIndex].Code1);
+                if (words[ch]!=null)                
+                    res.Append(words[ch].Code1);
                 else if(char.IsLetter(ch) || char.IsNumber(ch))
                 {
                     res.Append(ch);
@@ -94,9 +93,8 @@ namespace MediII.Common
             for (int index = 0; index < cs.Length; index++)
             {
                 char ch = cs[index];
-                int chIndex = ch;
-                if (words[chIndex] != null)
-                    res.Append(words[chIndex].Code2);
+                if (words[ch] != null)
+                    res.Append(words[ch].Code2);
                 else if (char.IsLetter(ch) || char.IsNumber(ch))
                 {
                     res.Append(ch);
